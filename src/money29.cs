@@ -1,0 +1,57 @@
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// Gold pickup in slot 29, collected by an object tagged "Target". Each one adds 1 Gold, and the
+/// vehicles need 2 or 3.
+/// </summary>
+public class money29 : MonoBehaviour
+{
+    public Text Text;
+     public GameObject obj;
+    
+    private float speed=13f;
+   
+    void OnTriggerEnter(Collider other)
+    {
+       
+        
+        if (other.tag == "Target")
+        {
+
+            obj.GetComponent<AudioSource>().Play();
+            // Recording slot 29 lets Start remove this pickup on later loads.
+            obj.GetComponent<MoneySave>().sum[29] = 1;
+            
+            obj.GetComponent<MoneySave>().Gold+=1;
+
+            
+            
+            Destroy(gameObject,0.1f);
+        }
+        
+    }
+     void OnTriggerStay(Collider col)
+    {
+        if (col.tag == "Target")
+        {
+            // -Vector3.down points up, so this rises at 13 units per second, about 0.22 per frame
+            // at 60 fps.
+            transform.Translate(-Vector3.down * speed * Time.deltaTime);
+        }
+    }
+
+    void Start()
+    {   
+      
+       // Already collected, so it is removed again on load.
+       if (obj.GetComponent<MoneySave>().sum[29] == 1)
+        {
+            
+        
+            Destroy(gameObject,0.1f);
+        }
+    }
+    void Update()
+    {
+    }
+}
