@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -10,7 +11,9 @@ public class ProgressTests : Host
 	static void AssertKept (MoneySave save)
 	{
 		Run ();
-		Assert.Equal ((3, 2, 12345, 1, 1, 1, 1), (save.Wood, save.Stone, save.pox, save.Gold, save.ind6, save.mis3, save.sum [37]));
+		Assert.Equal ((3, 2, 12345, 1), (save.Wood, save.Stone, save.pox, save.Gold));
+		Assert.Equal ((11, 12, 13, 14, 15, 16, 21, 22, 23), (save.ind1, save.ind2, save.ind3, save.ind4, save.ind5, save.ind6, save.mis1, save.mis2, save.mis3));
+		Assert.Equal (Enumerable.Range (100, 38), save.sum);
 		Assert.Equal (new[] { "3", "2", "12,345", "1" }, new[] { save.textwood.text, save.textstone.text, save.textpox.text, save.textgold.text });
 	}
 
@@ -21,7 +24,10 @@ public class ProgressTests : Host
 		save.Wood = 3;
 		save.Stone = 2;
 		save.pox = 12345;
-		save.Gold = save.ind6 = save.mis3 = save.sum [37] = 1;
+		save.Gold = 1;
+		(save.ind1, save.ind2, save.ind3, save.ind4, save.ind5, save.ind6) = (11, 12, 13, 14, 15, 16);
+		(save.mis1, save.mis2, save.mis3) = (21, 22, 23);
+		save.sum = Enumerable.Range (100, 38).ToArray ();
 		AssertKept (save);
 		SceneManager.LoadScene ("ToCity1");
 		Run ();
