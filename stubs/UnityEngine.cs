@@ -465,7 +465,7 @@ namespace UnityEngine
 
 		static IEnumerable<Behaviour> Running ()
 		{
-			return objects.ToArray ().Where (go => go.active && !go.destroyed).SelectMany (go => go.components.OfType<Behaviour> ()).Where (b => b.enabled && !b.destroyed);
+			return objects.ToArray ().Where (go => go.active && !go.destroyed).SelectMany (go => go.components.ToArray ().OfType<Behaviour> ()).Where (b => b.enabled && !b.destroyed);
 		}
 
 		internal static void Resume (Routine r)
