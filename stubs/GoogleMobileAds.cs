@@ -1,6 +1,6 @@
 // Stand-in for Google Mobile Ads (GoogleMobileAds.Api): no ad service, only the members that the
-// scripts call. A test device always gets a test ad; the host may make none load (fill = false)
-// and reads how many interstitials were shown and which banners are up.
+// scripts call. A test device always gets a test ad; the host may make no interstitial load
+// (fill = false) and reads how many interstitials were shown and which banners are up.
 using System;
 using System.Collections.Generic;
 
@@ -86,8 +86,7 @@ namespace GoogleMobileAds.Api
 		/// <summary>Loads the banner and shows it.</summary>
 		public void LoadAd (AdRequest request)
 		{
-			if (InterstitialAd.fill)
-				showing.Add (this);
+			showing.Add (this);
 		}
 	}
 }

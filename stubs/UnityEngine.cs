@@ -368,12 +368,6 @@ namespace UnityEngine
 		{
 			File.WriteAllText (file, JsonSerializer.Serialize (prefs));
 		}
-
-		public static void DeleteAll ()
-		{
-			prefs.Clear ();
-			Save ();
-		}
 	}
 
 	public static class JsonUtility
