@@ -6,6 +6,8 @@ using GoogleMobileAds.Api;
 /// </summary>
 public class Banner : MonoBehaviour
 {
+	BannerView bannerView;
+
 	// Use this for initialization
 	void Start ()
 	{
@@ -14,15 +16,20 @@ public class Banner : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each call makes a new BannerView; nothing keeps a reference to hide or destroy it.
+	/// Makes the BannerView that OnDestroy frees when the scene goes.
 	/// </summary>
 	void RequestBanner ()
 	{
 		string adUnitId = "INSERT_ANDROID_BANNER_AD_UNIT_ID_HERE";
 		
-		BannerView bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Top);
+		bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Top);
 		AdRequest request = new AdRequest.Builder().AddTestDevice("SIMULATOR").AddTestDevice ("YOUR_TEST_DEVICE_ID_1").Build();
 
 		bannerView.LoadAd (request);
+	}
+
+	void OnDestroy ()
+	{
+		bannerView.Destroy ();
 	}
 }

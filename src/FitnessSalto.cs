@@ -33,12 +33,13 @@ public class FitnessSalto : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Calling this again before the 3 seconds end starts a second coroutine, so an earlier one
-		/// can clear the flag early.
+		/// Calling this again before the 3 seconds end stops the earlier timer, so the flag lasts 3
+		/// seconds from the last call.
 		/// </summary>
 		public void Salto ()
 		{
 				player.GetComponent<Animator> ().SetBool ("Salto", true);
+				StopAllCoroutines ();
 				StartCoroutine (Stop ());
 
 				

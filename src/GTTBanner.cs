@@ -6,6 +6,8 @@ using GoogleMobileAds.Api;
 /// </summary>
 public class GTTBanner : MonoBehaviour {
 
+	BannerView bannerView;
+
 	void Start () {
 		RequestBanner ();
 	
@@ -15,9 +17,14 @@ public class GTTBanner : MonoBehaviour {
 	{
 		string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 		
-		BannerView bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Top);
+		bannerView = new BannerView (adUnitId, AdSize.Banner, AdPosition.Top);
 	AdRequest request = new AdRequest.Builder().AddTestDevice("SIMULATOR").AddTestDevice ("YOUR_TEST_DEVICE_ID_2").Build();
 			
 		bannerView.LoadAd (request);
+	}
+
+	void OnDestroy ()
+	{
+		bannerView.Destroy ();
 	}
 }

@@ -17,6 +17,7 @@ public class NavMeshTrig : MonoBehaviour
 		/// </summary>
 		public int ind;
 		bool yes;
+		bool lost;
 		public GameObject Losspanel;
 		public GameObject MainPanel;
 		public GameObject slider;
@@ -110,13 +111,14 @@ public class NavMeshTrig : MonoBehaviour
 				if (yes && aa == true) {
 						time -= Time.deltaTime;
 				}
-				// Stays true every frame after a loss, so a new audio coroutine starts each frame
-				// until timeScale 0 stops them.
+				// Stays true every frame after a loss; the audio coroutine starts only the first time.
 				if (time < 0f) {
 						Losspanel.SetActive (true);
 						slider.SetActive (false);
 						MainPanel.SetActive (false);
-						StartCoroutine (audio ());
+						if (!lost)
+								StartCoroutine (audio ());
+						lost = true;
 
 				}
 	

@@ -5,7 +5,7 @@ using UnityEngine.Advertisements;
 
 /// <summary>
 /// Swaps between the main and a second camera on pause, freezing time and muting audio; Continue
-/// restores both to 1.
+/// restores both to what they were before the pause.
 /// </summary>
 public class PauseScript : MonoBehaviour
 {
@@ -15,6 +15,7 @@ public class PauseScript : MonoBehaviour
     public GameObject Camera2;
 
     bool pauseEnabled;
+    float timeScale, volume;
 
     public string NewGameLevelName;
 	
@@ -50,6 +51,8 @@ public class PauseScript : MonoBehaviour
         MainCamera.SetActive(false);
 
         // With timeScale 0, Update still runs, so Escape keeps toggling pause and resume.
+        timeScale = Time.timeScale;
+        volume = AudioListener.volume;
         Time.timeScale = 0;
         AudioListener.volume = 0;
         PauseCanvas.SetActive(true);
@@ -71,8 +74,8 @@ public class PauseScript : MonoBehaviour
 	{
        
 
-        Time.timeScale = 1;
-        AudioListener.volume = 1;
+        Time.timeScale = timeScale;
+        AudioListener.volume = volume;
         PauseCanvas.SetActive(false);
 
 		MainCanvas.SetActive (true);

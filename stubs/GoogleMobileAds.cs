@@ -88,5 +88,10 @@ namespace GoogleMobileAds.Api
 		{
 			showing.Add (this);
 		}
+
+		public void Destroy ()
+		{
+			showing.Remove (this);
+		}
 	}
 }

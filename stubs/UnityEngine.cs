@@ -152,6 +152,11 @@ namespace UnityEngine
 		{
 			Engine.Resume (new Engine.Routine { owner = this, body = routine });
 		}
+
+		public void StopAllCoroutines ()
+		{
+			Engine.routines.RemoveAll (r => r.owner == this);
+		}
 	}
 
 	public class Transform : Component
@@ -402,7 +407,7 @@ namespace UnityEngine
 
 		internal static List<GameObject> objects = new List<GameObject> ();
 		internal static List<(Object obj, float at)> destroys = new List<(Object, float)> ();
-		static List<Routine> routines = new List<Routine> ();
+		internal static List<Routine> routines = new List<Routine> ();
 		internal static float time;
 		static int frame;
 
@@ -473,10 +478,15 @@ namespace UnityEngine
 			routines.Add (r);
 		}
 
+		/// <summary>Sends OnDestroy to each script of the object that woke, then removes it.</summary>
 		internal static void Remove (Object obj)
 		{
+			GameObject go = obj as GameObject;
+			foreach (Component c in go is null ? new[] { (Component)obj } : go.components.ToArray ())
+				if (c.awake && !c.destroyed)
+					c.Call ("OnDestroy", null);
 			obj.destroyed = true;
-			if (obj is GameObject go) {
+			if (!(go is null)) {
 				objects.Remove (go);
 				foreach (Component c in go.components)
 					c.destroyed = true;
