@@ -16,7 +16,7 @@ public class NavMeshTrig : MonoBehaviour
 		/// 1 while the player is in the trigger; Update only sets a destination then.
 		/// </summary>
 		public int ind;
-		bool yes;
+		bool near;
 		bool lost;
 		public GameObject Losspanel;
 		public GameObject MainPanel;
@@ -57,14 +57,14 @@ public class NavMeshTrig : MonoBehaviour
 
 						ind = 0;
 
-						StartCoroutine (run ());
+						StartCoroutine (StopRun ());
 						source.enabled = false;
 			
 				}
 
 		}
 
-		IEnumerator run ()
+		IEnumerator StopRun ()
 		{
 				yield return new WaitForSeconds (3f);
 				kendani.GetComponent<Animator> ().SetBool ("run", false);
@@ -92,7 +92,7 @@ public class NavMeshTrig : MonoBehaviour
 				// At exactly 3 units neither branch runs, so the timer neither resets nor counts.
 				if (Vector3.Distance (player.transform.position, kendani.transform.position) < 3f) {
 						anim.SetBool ("harcakum", true);
-						yes = true;
+						near = true;
 						slider.SetActive (true);
 
 
@@ -103,12 +103,12 @@ public class NavMeshTrig : MonoBehaviour
 						time = 9;
 			
 				}
-				if (yes && Vector3.Distance (player.transform.position, kendani.transform.position) > 3f) {
+				if (near && Vector3.Distance (player.transform.position, kendani.transform.position) > 3f) {
 						slider.SetActive (false);
-						yes = false;
+						near = false;
 			
 				}
-				if (yes && aa == true) {
+				if (near && aa == true) {
 						time -= Time.deltaTime;
 				}
 				// Stays true every frame after a loss; the audio coroutine starts only the first time.
