@@ -8,7 +8,7 @@ public class PlayerAnim : MonoBehaviour
 {
 	private Animator anim;
 
-	private int x;
+	private int nextDance;
 
 	public bool dance;
 	// Use this for initialization
@@ -22,15 +22,15 @@ public class PlayerAnim : MonoBehaviour
 	{
 		if (!dance) {
 			dance = true;
-			if (x == 0) {
+			if (nextDance == 0) {
 				anim.SetTrigger ("1");
-				x = 1;
-			}else if (x == 1) {
+				nextDance = 1;
+			}else if (nextDance == 1) {
 				anim.SetTrigger ("2");
-				x = 2;
-			}else if (x == 2) {
+				nextDance = 2;
+			}else if (nextDance == 2) {
 				anim.SetTrigger ("3");
-				x = 0;
+				nextDance = 0;
 			}
 		} else {
 			dance = false;
